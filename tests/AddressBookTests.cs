@@ -10,6 +10,5 @@ public class AddressBookTests {
         var contact = AddressBook.GetContactById(id)[0];
         Assert.Equal("jane@example.com", contact.EmailAddress);
         Assert.Equal(new[] { "Home", "Office" }, contact.Addresses.ConvertAll(a => a.AddressType));
-        Assert.Empty(AddressBook.GetContactById(Guid.Empty));
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 
 namespace Citrus.Data.Core {
@@ -53,13 +54,16 @@ namespace Citrus.Data.Core {
             return (List<T>)Load(typeof(T), dataSet, 0);
         }
 
-        private static IList Load(Type entityType, DataSet dataSet, int tableIndex) {
+        private static IList Load(Type entityType, DataSet dataSet, int tableIndex, DataRow parentRow = null) {
             var entities = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(entityType));
             foreach (DataRow row in dataSet.Tables[tableIndex].Rows) {
+                if (parentRow != null && parentRow.Table.Columns.Cast<DataColumn>()
+                        .Any(c => row.Table.Columns.Contains(c.ColumnName) && !Equals(row[c.ColumnName], parentRow[c])))
+                    continue;
                 var entity = Activator.CreateInstance(entityType);
                 foreach (var property in EntityInspector.EntityProvider.Definitions[entityType]) {
                     if (property.GetCustomAttribute<DataTableAttribute>() != null) {
-                        property.SetValue(entity, Load(property.PropertyType.GetGenericArguments()[0], dataSet, tableIndex + 1));
+                        property.SetValue(entity, Load(property.PropertyType.GetGenericArguments()[0], dataSet, tableIndex + 1, row));
                         continue;
                     }
                     var value = row[property.GetCustomAttribute<DataColumnAttribute>()?.Name ?? property.Name];

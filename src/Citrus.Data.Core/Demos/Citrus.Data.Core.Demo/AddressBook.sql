@@ -4,8 +4,7 @@ USE AddressBook;
 CREATE TABLE Contacts (ContactId CHAR(36), ContactName TEXT, ContactEmail TEXT);
 CREATE TABLE Addresses (ContactId CHAR(36), AddressLine1 TEXT, AddressLine2 TEXT, AddressLine3 TEXT,
     AddressLine4 TEXT, AddressType INT);
-INSERT INTO Contacts VALUES ('5609491e-ee8d-4168-bef4-e672b5ac3c5e', 'Jane Smith', 'jane@example.com'),
-    ('0c2b9a3e-5f1d-4a57-9d6e-2b8f0e6c1a44', 'John Brown', NULL);
+INSERT INTO Contacts VALUES ('5609491e-ee8d-4168-bef4-e672b5ac3c5e', 'Jane Smith', 'jane@example.com');
 INSERT INTO Addresses VALUES ('5609491e-ee8d-4168-bef4-e672b5ac3c5e', '1 High St', 'Leeds', NULL, NULL, 1),
     ('5609491e-ee8d-4168-bef4-e672b5ac3c5e', '2 Park Rd', 'York', NULL, NULL, 2);
 DELIMITER //
