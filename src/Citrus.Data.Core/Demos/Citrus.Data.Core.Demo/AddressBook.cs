@@ -23,14 +23,14 @@ namespace Citrus.Data.Core.Demo {
         }
 
         public static List<Contact> GetContactById(Guid id) {
-            return DbContext.LoadEntity<Contact>(StoredProcedures.GetContactsById, id);
+            return DbContext.LoadEntity<Contact>(StoredProcedures.GetContactById, id);
         }
 
         #region Private Properties and Methods
 
         private class StoredProcedures {
             public const string GetContacts = "GetContacts";
-            public const string GetContactsById = "GetContactById";
+            public const string GetContactById = "GetContactById";
         }
 
         private static Database DbContext {
